@@ -1,0 +1,90 @@
+using UnityEngine;
+using Cyberix.Libs;
+using System.Collections.Generic;
+
+
+namespace Cyberix
+{
+	/// <summary>
+	/// Message received messages list condition.
+	/// </summary>
+	public class MessageReceivedMessagesListCondition : AbstractCondition
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="Cyberix.MessageReceivedMessagesListCondition"/> class.
+		/// </summary>
+		/// <param name='user_uuid'>user id</param>
+		public MessageReceivedMessagesListCondition (string user_uuid) : base ("message/received_messages_list", false) 
+		{
+			// Fetches messages received by this user.
+			AppendParam ("user_uuid", user_uuid);
+		}
+		
+		/// <raw>
+		/// Invoked when api calling was completed
+		/// </raw>
+		/// <returns>invoked,true:process next abstract condition, false:not process.</returns>
+		/// <param name="www">Www.</param>
+		protected override AbstractResult OnResult (WWW www)
+		{
+			return new Result(www);
+		}
+
+		/// <summary>
+		/// Message info.
+		/// </summary>
+		public class MessageInfo 
+		{
+			public string message_uuid = null;
+			public string user_uuid = null;
+			public string user_name = null;
+			public string message = null;
+			public bool mark_as_read = false;
+			public string created_at = null;
+			
+			/// <summary>
+			/// The mark_as_read flag defaults to false, so a missing flag shows the message as
+			/// unread. created_at stays the raw server string.
+			/// </summary>
+			public MessageInfo(JsonReader o)
+			{
+				message_uuid = o.GetString ("message_uuid", null);
+				user_uuid = o.GetString ("user_uuid", null);
+				user_name = o.GetString ("user_name", null);
+				message = o.GetString ("message", null);
+				mark_as_read = o.GetBool ("mark_as_read", false);
+				created_at = o.GetString ("created_at", null);
+			}
+		}
+		
+		/// <raw>
+		/// Returns result
+		/// </raw>
+		public class Result : AbstractResult
+		{
+			public List<MessageInfo> messageList = new List<MessageInfo>();
+
+			public Result (WWW www) : base(www)
+			{
+				
+			}
+		
+			/// <summary>
+			/// Entries without a message_uuid are dropped, because detail lookups need it. A
+			/// missing "list" key throws.
+			/// </summary>
+			public override void OnParse (JsonReader o)
+			{
+				List<object> list = o.GetList("list");
+				for (int i = 0; i < list.Count; i++) 
+				{
+					MessageInfo messageInfo = new MessageInfo(new JsonReader(list[i] as Dictionary<string, object>));
+					if(messageInfo.message_uuid != null)
+					{
+						messageList.Add(messageInfo);
+					}
+				}
+			}
+		}
+	}
+}
