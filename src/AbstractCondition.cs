@@ -25,7 +25,7 @@ public abstract class AbstractCondition {
     // クライアント側で生成するパラメータ.
     private Dictionary<string, string> clientParam;
 
-    public AbstractCondition(string appendPath, bool post) {
+    public AbstractCondition(string appendPath, bool post = true) {
         // Ids come from a static counter shared by all conditions, starting at 1; it is not
         // thread-safe.
         id = apiIdentifier = apiIdentifier + 1;

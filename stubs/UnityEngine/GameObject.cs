@@ -13,6 +13,7 @@ namespace UnityEngine
 
 		public bool activeSelf { get; internal set; }
 		public Transform transform { get; private set; }
+		public GameObject gameObject { get { return this; } }
 
 		public GameObject(string name = "GameObject")
 		{
@@ -148,9 +149,15 @@ namespace UnityEngine
 		/// <summary>Registers a built object as the prefab under a Resources path; it leaves the scene and is only copied.</summary>
 		public static void RegisterPrefab(string path, GameObject prefab)
 		{
-			objects.Remove(prefab);
+			Forget(prefab);
 			prefab.activeSelf = true;
 			prefabs[path] = prefab;
+		}
+
+		private static void Forget(GameObject go)
+		{
+			objects.Remove(go);
+			foreach (Transform child in go.transform.children) Forget(child.gameObject);
 		}
 
 		/// <summary>Presses the OnGUI button with this text in the next frame.</summary>

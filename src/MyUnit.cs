@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's unit.
+/// </summary>
+public class MyUnit : MonoBehaviour {
+}
