@@ -36,7 +36,13 @@ public static class Program
 					Show();
 					break;
 				case "tap":
-					shown[int.Parse(arg) - 1].SendMessage("OnClick");
+					int n = int.Parse(arg);
+					if (n < 1 || n > shown.Count)
+					{
+						Console.WriteLine("no object " + n + " in the last show");
+						break;
+					}
+					shown[n - 1].SendMessage("OnClick");
 					Engine.Frame();
 					break;
 				case "gui":

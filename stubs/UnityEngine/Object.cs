@@ -65,16 +65,29 @@ namespace UnityEngine
 			foreach (Component c in src.components)
 			{
 				if (c is Transform) continue;
-				var nc = (Component)c.MemberwiseClone();
+				// As the engine's serializer does: a new instance (field initializers run), then the public fields copied.
+				var nc = (Component)Activator.CreateInstance(c.GetType());
+				for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
+				{
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+					{
+						if (Serialized(f.FieldType)) f.SetValue(nc, f.GetValue(c));
+					}
+				}
 				nc.gameObject = go;
-				nc.awoken = false;
-				nc.started = false;
 				go.components.Add(nc);
 				map[c] = nc;
 			}
 			go.transform.parent = parent;
 			foreach (Transform child in src.transform.children) Clone(child.gameObject, go.transform, map);
 			return go;
+		}
+
+		private static bool Serialized(Type t)
+		{
+			if (t.IsArray) return Serialized(t.GetElementType());
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serialized(t.GetGenericArguments()[0]);
+			return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || (t.IsValueType && t.Namespace == "UnityEngine");
 		}
 
 		public static void Destroy(Object obj, float t = 0f)
