@@ -4,8 +4,8 @@ using System.Text;
 public class UClotehsTable : BaseTable
 {
 	/// <summary>
-	/// The static cache must be kept in step with the table by Add and Remove; direct SQL writes
-	/// elsewhere will not show up here.
+	/// The static cache must be kept in step with the table by Add, Remove, UpdateClothes and
+	/// DetachClothes; direct SQL writes elsewhere will not show up here.
 	/// </summary>
 	private static Dictionary<string, Value> map;
 
@@ -129,6 +129,7 @@ public class UClotehsTable : BaseTable
 		Update("use = 0", string.Format("item_type = '{0}'",  Escape(itemType)));
 		// 対象productを付属
 		Update("use = 1", string.Format("product_id = '{0}'", Escape(productID)));
+		foreach (Value v in Get().Values) if (v.product_id == productID) v.use = 1; else if (v.item_type == itemType) v.use = 0;
 	}
 
 	/// <summary>
@@ -137,6 +138,7 @@ public class UClotehsTable : BaseTable
 	public void DetachClothes(string itemType)
 	{
 		Update("use = 0", string.Format("item_type = '{0}'",  Escape(itemType)));
+		foreach (Value v in Get().Values) if (v.item_type == itemType) v.use = 0;
 	}
 
 	
