@@ -20,14 +20,19 @@ public static class TestEnv
 		Directory.CreateDirectory(dir);
 		File.WriteAllLines(Path.Combine(dir, "PlayerPrefs.txt"), prefs);
 		Application.persistentDataPath = dir;
-		// The table caches are static in the game's own code; a new data folder needs them empty.
+		ClearTableCaches();
+		Unibiller.AnswerPaid = false;
+		Scenes.Register();
+		return dir;
+	}
+
+	/// <summary>The table caches are static in the game's own code; a new data folder (or a fresh read) needs them empty.</summary>
+	public static void ClearTableCaches()
+	{
 		foreach (Type t in new[] { typeof(UClotehsTable), typeof(MShopTable) })
 		{
 			t.GetField("map", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		}
-		Unibiller.AnswerPaid = false;
-		Scenes.Register();
-		return dir;
 	}
 
 	/// <summary>Starts at the title as the host does and runs until Home is up (prefs should hold PP_TUTORIAL).</summary>
