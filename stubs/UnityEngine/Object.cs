@@ -30,7 +30,7 @@ namespace UnityEngine
 		public override string ToString() { return name; }
 
 		/// <summary>
-		/// Copies a game object with its children and components; references inside the copy point at the copy.
+		/// Copies a game object with its children and components (their serialized fields); references inside the copy point at the copy.
 		/// </summary>
 		public static Object Instantiate(Object original)
 		{
@@ -65,10 +65,18 @@ namespace UnityEngine
 			foreach (Component c in src.components)
 			{
 				if (c is Transform) continue;
-				var nc = (Component)c.MemberwiseClone();
+				// As in the engine, the copy is a new instance (its field initialisers run) given the original's
+				// serialized fields: the public ones, but not a generic type other than List (a Dictionary stays the copy's own).
+				var nc = (Component)Activator.CreateInstance(c.GetType());
+				for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
+				{
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+					{
+						if (!f.FieldType.IsGenericType || f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(nc, f.GetValue(c));
+					}
+				}
+				nc.name = c.name;
 				nc.gameObject = go;
-				nc.awoken = false;
-				nc.started = false;
 				go.components.Add(nc);
 				map[c] = nc;
 			}
