@@ -163,9 +163,10 @@ namespace UnityEngine
 		/// <summary>Presses the OnGUI button with this text in the next frame.</summary>
 		public static void PressGui(string text) { pressedGui = text; }
 
-		/// <summary>Forgets every object, prefab, scene and pending call, and sets the clock to zero.</summary>
+		/// <summary>Destroys every object (so a kept reference compares equal to null, as after a new start), forgets every prefab, scene and pending call, and sets the clock to zero.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects.ToArray()) Object.DestroyImmediate(go);
 			objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear();
 			prefabs.Clear(); scenes.Clear();
 			pendingLevel = -1; pressedGui = null; Time.time = 0f;
