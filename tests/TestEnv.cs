@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -15,19 +16,25 @@ public static class TestEnv
 {
 	public static string Fresh(params string[] prefs)
 	{
-		Engine.Reset();
 		string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
 		File.WriteAllLines(Path.Combine(dir, "PlayerPrefs.txt"), prefs);
+		Reset(dir);
+		return dir;
+	}
+
+	static void Reset(string dir)
+	{
+		Engine.Reset();
 		Application.persistentDataPath = dir;
-		// The table caches are static in the game's own code; a new data folder needs them empty.
+		// The table caches and the purchase event are static; a new run starts without them.
 		foreach (Type t in new[] { typeof(UClotehsTable), typeof(MShopTable) })
 		{
 			t.GetField("map", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		}
+		typeof(Unibiller).GetField("onPurchaseComplete", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Unibiller.AnswerPaid = false;
 		Scenes.Register();
-		return dir;
 	}
 
 	/// <summary>Starts at the title as the host does and runs until Home is up (prefs should hold PP_TUTORIAL).</summary>
@@ -38,10 +45,41 @@ public static class TestEnv
 		Engine.Run(2f);
 	}
 
+	/// <summary>Starts the game again on the same data folder, as a later run of the host does.</summary>
+	public static void Restart()
+	{
+		Reset(Application.persistentDataPath);
+		Engine.LoadScene((int)SceneType.Title);
+		Engine.Run(2f);
+	}
+
 	/// <summary>The active object with this name.</summary>
 	public static GameObject Find(string name)
 	{
 		return Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+	}
+
+	/// <summary>The active children of go.</summary>
+	public static List<GameObject> Children(GameObject go)
+	{
+		Transform tr = go.transform;
+		return Enumerable.Range(0, tr.childCount).Select(i => tr.GetChild(i).gameObject).Where(o => o.activeSelf).ToList();
+	}
+
+	/// <summary>The text of the label on the child of go with this name.</summary>
+	public static string Text(GameObject go, string child)
+	{
+		return Children(go).First(o => o.name == child).GetComponent<UILabel>().text;
+	}
+
+	/// <summary>What the action prints to the console.</summary>
+	public static string Output(Action action)
+	{
+		TextWriter old = Console.Out;
+		var sw = new StringWriter();
+		Console.SetOut(sw);
+		try { action(); } finally { Console.SetOut(old); }
+		return sw.ToString();
 	}
 
 	/// <summary>Taps an object as the host does, then runs a frame.</summary>
