@@ -59,7 +59,7 @@ public class ResearchTests
 	public void ShopLevelIsLowestNonDispatcherLevelAndReportsOnChange()
 	{
 		Open(1000);
-		string before = Output(() => { Buy(Dispatcher); Buy(Oven); Buy(Stick); });
+		string before = Output(() => { Buy(Oven); Buy(Stick); });
 		Assert.Equal(1, Model.ShopLevel);
 		Assert.DoesNotContain("achievement", before);
 		Assert.Null(Find("LvUpEffect(Clone)"));
@@ -76,7 +76,8 @@ public class ResearchTests
 		Assert.Null(Find("LvUpEffect(Clone)"));
 		Assert.NotNull(Find("ResearchGrid"));
 
-		string after = Output(() => Buy(Oven));
+		// The dispatcher, still at 1, is left out; raises that leave the lowest level as it is report nothing.
+		string after = Output(() => { Buy(Dispatcher); Buy(Oven); });
 		Assert.Equal(3, Level(ResearchType.ResearchOven));
 		Assert.Equal(2, Model.ShopLevel);
 		Assert.DoesNotContain("achievement", after);
