@@ -41,12 +41,9 @@ namespace UnityEngine
 			foreach (Object o in map.Values)
 			{
 				if (!(o is Component c)) continue;
-				for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
+				foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 				{
-					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					{
-						if (f.GetValue(c) is Object v && map.TryGetValue(v, out Object nv)) f.SetValue(c, nv);
-					}
+					if (f.GetValue(c) is Object v && map.TryGetValue(v, out Object nv)) f.SetValue(c, nv);
 				}
 			}
 			copy.Activate();
@@ -67,12 +64,9 @@ namespace UnityEngine
 				if (c is Transform) continue;
 				// As the engine's serializer does: a new instance (field initializers run), then the public fields copied.
 				var nc = (Component)Activator.CreateInstance(c.GetType());
-				for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
+				foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 				{
-					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-					{
-						if (Serialized(f.FieldType)) f.SetValue(nc, f.GetValue(c));
-					}
+					if (Serialized(f.FieldType)) f.SetValue(nc, f.GetValue(c));
 				}
 				nc.gameObject = go;
 				go.components.Add(nc);
