@@ -129,7 +129,17 @@ public class UClotehsTable : BaseTable
 		Update("use = 0", string.Format("item_type = '{0}'",  Escape(itemType)));
 		// 対象productを付属
 		Update("use = 1", string.Format("product_id = '{0}'", Escape(productID)));
-		foreach (Value v in Get().Values) if (v.product_id == productID) v.use = 1; else if (v.item_type == itemType) v.use = 0;
+		foreach (Value v in Get().Values)
+		{
+			if (v.product_id == productID)
+			{
+				v.use = 1;
+			}
+			else if (v.item_type == itemType)
+			{
+				v.use = 0;
+			}
+		}
 	}
 
 	/// <summary>
@@ -138,7 +148,13 @@ public class UClotehsTable : BaseTable
 	public void DetachClothes(string itemType)
 	{
 		Update("use = 0", string.Format("item_type = '{0}'",  Escape(itemType)));
-		foreach (Value v in Get().Values) if (v.item_type == itemType) v.use = 0;
+		foreach (Value v in Get().Values)
+		{
+			if (v.item_type == itemType)
+			{
+				v.use = 0;
+			}
+		}
 	}
 
 	
