@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Http;
+using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading.Tasks;
 using Cyberix.Utils;
 using UnityEngine;
 using Xunit;
@@ -70,7 +73,7 @@ public class TextureTests
 	}
 
 	[Fact]
-	public void DownloadRetriesUntilTheFileIsThere()
+	public void DownloadRetriesUntilTheFileIsThereAndTimesOutAStalledRequest()
 	{
 		using (var server = new TestServer())
 		{
@@ -82,6 +85,26 @@ public class TextureTests
 			server.Write("late.bin", new byte[] { 7, 8, 9 });
 			Assert.True(Engine.RunUntil(() => download.Bytes != null));
 			Assert.Equal(new byte[] { 7, 8, 9 }, download.Bytes);
+		}
+
+		// A server that takes the connection and never answers: the attempt times out and another starts.
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		var stalled = new List<TcpClient>();
+		Task.Run(() => { try { while (true) { var c = listener.AcceptTcpClient(); lock (stalled) stalled.Add(c); } } catch (SocketException) { } });
+		try
+		{
+			TestEnv.Fresh();
+			var download = new Download("http://" + listener.LocalEndpoint + "/stalled.bin", 0.5f);
+			new GameObject().AddComponent<MonoBehaviour>().StartCoroutine(download.Execute());
+			Assert.True(Engine.RunUntil(() => { lock (stalled) return stalled.Count >= 2; }));
+			Assert.True(download.Timeout);
+			Assert.Null(download.Bytes);
+		}
+		finally
+		{
+			listener.Stop();
+			lock (stalled) stalled.ForEach(c => c.Close());
 		}
 	}
 

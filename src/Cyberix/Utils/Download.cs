@@ -19,7 +19,8 @@ namespace Cyberix.Utils {
 		}
 		
 		/// <summary>
-		/// Retries without limit until a request succeeds; Bytes stays null until then.
+		/// Retries without limit until a request succeeds; an attempt still running after TIMEOUT
+		/// seconds counts as failed. Bytes stays null until then.
 		/// </summary>
 		public IEnumerator Execute()
 		{
@@ -28,7 +29,12 @@ namespace Cyberix.Utils {
 				// Each attempt's WWW is disposed before the next starts.
 				using (WWW www = new WWW(this.url))
 				{
-					yield return www;
+					float start = Time.time;
+					while (!www.isDone && Time.time - start < TIMEOUT)
+					{
+						yield return null;
+					}
+					Timeout = !www.isDone;
 					if (string.IsNullOrEmpty(www.error) && !this.Timeout)
 					{
 						Bytes = www.bytes;
