@@ -23,8 +23,8 @@ public class CyberixAnimationType
 	public const string SitTouch = "sit_touch"; //　椅子なでなで
 	public const string SitToStand = "sit_to_stand";
 	
-	public const string SitChairLoop = "sit_chair_touch";
-	public const string SitChairTouch = "sit_chair_loop"; //椅子タッチ
+	public const string SitChairLoop = "sit_chair_loop";
+	public const string SitChairTouch = "sit_chair_touch"; //椅子タッチ
 	/// <summary>
 	/// The "cusion" spelling is part of the string value; correcting it changes the name.
 	/// </summary>
