@@ -159,7 +159,7 @@ public class CyberixApiTests
 			"{\"list\":[{\"gift_id\":4,\"type\":\"gem\",\"title\":\"Gem\"},{\"gift_id\":0,\"title\":\"zero\"},{\"title\":\"none\"}]}",
 			() => new GiftGiftsListCondition("u1"));
 		GiftGiftsListCondition.GiftInfo gem = Assert.Single(r.giftList);
-		Assert.Equal(new object[] { 4, "Gem", null }, new object[] { gem.gift_id, gem.title, gem.type });
+		Assert.Equal(new object[] { 4, "Gem", "gem" }, new object[] { gem.gift_id, gem.title, gem.type });
 	}
 
 	[Fact]

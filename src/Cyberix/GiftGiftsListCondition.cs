@@ -37,12 +37,10 @@ namespace Cyberix
 			public string type = null;
 			public string title = null;
 			
-			/// <summary>
-			/// Only gift_id and title are read. The type field keeps its initial value.
-			/// </summary>
 			public GiftInfo(JsonReader o)
 			{
 				gift_id = o.GetInt ("gift_id", 0);
+				type = o.GetString ("type", null);
 				title = o.GetString ("title", null);
 			}
 		}
