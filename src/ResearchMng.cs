@@ -83,6 +83,8 @@ public class ResearchMng : BaseMng {
     /// </summary>
     /// <param name="newMode">New mode.</param>
     public override void ChangeModeType(ModeType newMode) {
+        // The level-up effect's pending ShowMenu would override the new mode.
+        CancelInvoke("ShowMenu");
         SetActive(newMode == ModeType.Research);
     }
 

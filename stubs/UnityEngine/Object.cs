@@ -171,6 +171,11 @@ namespace UnityEngine
 		{
 			Engine.invokes.Add(new Engine.PendingInvoke { target = this, method = methodName, due = Time.time + time });
 		}
+
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+		}
 	}
 
 	public class ScriptableObject : Object
