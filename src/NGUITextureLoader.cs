@@ -71,6 +71,7 @@ public class NGUITextureLoader : MonoBehaviour
 		{
 			mTexture.mainTexture = www.texture;
 		}
+		www.Dispose();
 
 		Destroy(GetComponent<NGUITextureLoader>());
 	}
