@@ -72,10 +72,9 @@ public class ShopMng : BaseMng {
             );
         }
 
-        // This handler is added on every Start and never removed.
-        Unibiller.onPurchaseComplete += (PurchasableItem obj) => {
-            Dialog.ShowWithLocalize("ShopGemBoughtDialog", "Close", null, null);
-        };
+        // Added once however often Start runs: the earlier scene's handler is the same static method.
+        Unibiller.onPurchaseComplete -= OnGemBought;
+        Unibiller.onPurchaseComplete += OnGemBought;
 
         gemGrid.Reposition();
         shopGrid.Reposition();
@@ -191,6 +190,10 @@ public class ShopMng : BaseMng {
                 shopGrid.Reposition();
            }
         }
+    }
+
+    private static void OnGemBought(PurchasableItem obj) {
+        Dialog.ShowWithLocalize("ShopGemBoughtDialog", "Close", null, null);
     }
     #endregion
 }
