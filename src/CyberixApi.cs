@@ -86,10 +86,13 @@ public class CyberixApi : MonoBehaviour {
 
 		// サーバーから返却されたデータをパース
 		condition.ParseResult(www);
+		www.Dispose();
 
 		// 通信エラー発生時
-		if (OnError != null && condition.GetResult<AbstractResult>().Error != ServerErrorCode.None) {
-			OnError(condition);
+		if (condition.GetResult<AbstractResult>().Error != ServerErrorCode.None) {
+			if (OnError != null) {
+				OnError(condition);
+			}
 		}
 		// 正常時
 		else if (OnFinished != null) {
