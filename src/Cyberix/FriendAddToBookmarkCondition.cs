@@ -21,9 +21,9 @@ namespace Cyberix
 			AppendParam ("friend_uuid", friend_uuid);
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Invoked when api calling was completed
-		/// </raw>
+		/// </summary>
 		/// <returns>invoked,true:process next abstract condition, false:not process.</returns>
 		/// <param name="www">Www.</param>
 		protected override AbstractResult OnResult (WWW www)
@@ -31,9 +31,9 @@ namespace Cyberix
 			return new Result(www);
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Returns result
-		/// </raw>
+		/// </summary>
 		public class Result : AbstractResult
 		{
 			public Result (WWW www) : base(www)

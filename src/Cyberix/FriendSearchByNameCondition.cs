@@ -21,9 +21,9 @@ namespace Cyberix
 			AppendParam ("search_name", search_name);
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Invoked when api calling was completed
-		/// </raw>
+		/// </summary>
 		/// <returns>invoked,true:process next abstract condition, false:not process.</returns>
 		/// <param name="www">Www.</param>
 		protected override AbstractResult OnResult (WWW www)
@@ -51,9 +51,9 @@ namespace Cyberix
 			}
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Returns result
-		/// </raw>
+		/// </summary>
 		public class Result : AbstractResult
 		{
 			public List<FriendInfo> friendList = new List<FriendInfo>();

@@ -18,9 +18,9 @@ namespace Cyberix
 			AppendParam ("user_uuid", user_uuid);
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Invoked when api calling was completed
-		/// </raw>
+		/// </summary>
 		/// <returns>invoked,true:process next abstract condition, false:not process.</returns>
 		/// <param name="www">Www.</param>
 		protected override AbstractResult OnResult (WWW www)
@@ -45,9 +45,9 @@ namespace Cyberix
 			}
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Returns result
-		/// </raw>
+		/// </summary>
 		public class Result : AbstractResult
 		{
 			public List<GiftInfo> giftList = new List<GiftInfo>();

@@ -20,9 +20,9 @@ namespace Cyberix
 			AppendParam ("item_type", item_type);
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Invoked when api calling was completed
-		/// </raw>
+		/// </summary>
 		/// <returns>invoked,true:process next abstract condition, false:not process.</returns>
 		/// <param name="www">Www.</param>
 		protected override AbstractResult OnResult (WWW www)
@@ -30,9 +30,9 @@ namespace Cyberix
 			return new Result(www);
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Returns result
-		/// </raw>
+		/// </summary>
 		public class Result : AbstractResult
 		{
 			public Result (WWW www) : base(www)

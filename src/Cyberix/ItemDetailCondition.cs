@@ -18,9 +18,9 @@ namespace Cyberix
 			AppendParam ("product_id", product_id);
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Invoked when api calling was completed
-		/// </raw>
+		/// </summary>
 		/// <returns>invoked,true:process next abstract condition, false:not process.</returns>
 		/// <param name="www">Www.</param>
 		protected override AbstractResult OnResult (WWW www)
@@ -28,9 +28,9 @@ namespace Cyberix
 			return new Result(www);
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Returns result
-		/// </raw>
+		/// </summary>
 		public class Result : AbstractResult
 		{
 			public string product_id = null;

@@ -22,9 +22,9 @@ namespace Cyberix
 			AppendParam ("message", message);
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Invoked when api calling was completed
-		/// </raw>
+		/// </summary>
 		/// <returns>invoked,true:process next abstract condition, false:not process.</returns>
 		/// <param name="www">Www.</param>
 		protected override AbstractResult OnResult (WWW www)
@@ -32,9 +32,9 @@ namespace Cyberix
 			return new Result(www);
 		}
 
-		/// <raw>
+		/// <summary>
 		/// Returns result
-		/// </raw>
+		/// </summary>
 		public class Result : AbstractResult
 		{
 			public Result (WWW www) : base(www)

@@ -20,9 +20,9 @@ namespace Cyberix
 			AppendParam ("user_uuid", user_uuid);
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Invoked when api calling was completed
-		/// </raw>
+		/// </summary>
 		/// <returns>invoked,true:process next abstract condition, false:not process.</returns>
 		/// <param name="www">Www.</param>
 		protected override AbstractResult OnResult (WWW www)
@@ -57,9 +57,9 @@ namespace Cyberix
 			}
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Returns result
-		/// </raw>
+		/// </summary>
 		public class Result : AbstractResult
 		{
 			public List<MessageInfo> messageList = new List<MessageInfo>();

@@ -16,9 +16,9 @@ namespace Cyberix
 		{
 		}
 
-		/// <raw>
+		/// <summary>
 		/// Invoked when api calling was completed
-		/// </raw>
+		/// </summary>
 		/// <returns>invoked,true:process next abstract condition, false:not process.</returns>
 		/// <param name="www">Www.</param>
 		protected override AbstractResult OnResult (WWW www)
@@ -48,9 +48,9 @@ namespace Cyberix
 			}
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Returns result
-		/// </raw>
+		/// </summary>
 		public class Result : AbstractResult
 		{
 			public List<ClothesInfo> clothesList = new List<ClothesInfo>();

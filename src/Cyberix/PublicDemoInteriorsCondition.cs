@@ -63,9 +63,9 @@ namespace Cyberix
 			}
 		}
 		
-		/// <raw>
+		/// <summary>
 		/// Returns result
-		/// </raw>
+		/// </summary>
 		public class Result : AbstractResult
 		{
 			public List<InteriorInfo> interiorInfo = new List<InteriorInfo>();
