@@ -18,7 +18,7 @@ public abstract class AbstractCondition {
 	private bool post;
     private bool hasAttachedFile;
     private string attachedFileName;
-    private byte[] attackedFile;
+    private byte[] attachedFile;
     private string attachedFileMimeType;
 	private Dictionary<string, string> param;
     private AbstractResult result;
@@ -50,7 +50,7 @@ public abstract class AbstractCondition {
     }
 
     public byte[] AttachedFile {
-        get { return attackedFile; }
+        get { return attachedFile; }
     }
 
     public string AttachedFileMimeType {
@@ -85,7 +85,7 @@ public abstract class AbstractCondition {
 
     public void AttachFile(string name, byte[] bytes, string mimeType) {
         this.attachedFileName = name;
-        this.attackedFile = bytes;
+        this.attachedFile = bytes;
         this.attachedFileMimeType = mimeType;
         this.hasAttachedFile = true;
     }

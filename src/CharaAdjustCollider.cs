@@ -13,9 +13,9 @@ public class CharaAdjustCollider : MonoBehaviour {
 	}
 	
 	void Update () {
-		var parentBounds = transform.parent.transform.rotation.eulerAngles.y;
+		var parentYaw = transform.parent.transform.rotation.eulerAngles.y;
 		// Undoes the parent's yaw so the box lines up with world-axis renderer bounds.
-		box.transform.localRotation = Quaternion.AngleAxis(-parentBounds, Vector3.up);
+		box.transform.localRotation = Quaternion.AngleAxis(-parentYaw, Vector3.up);
 		box.center = renderer.bounds.center - transform.position;
 		box.size = renderer.bounds.size;
 	}

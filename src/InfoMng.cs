@@ -32,8 +32,8 @@ public class InfoMng : BaseMng {
     void Start() {
         // PP_FIRST_DATE holds DateTime ticks written by TitleCtrl, not a Unix time; a missing key
         // gives "0", which yields year 1 and a huge play time.
-        long unixtime = long.Parse(PlayerPrefs.GetString("PP_FIRST_DATE", "0"));
-        startDate = new DateTime(unixtime);
+        long ticks = long.Parse(PlayerPrefs.GetString("PP_FIRST_DATE", "0"));
+        startDate = new DateTime(ticks);
 
         MCombineTable mCombine = new MCombineTable(DB.Instance["db-m.db"]);
         // Passing null to Count gives the total used as the collection maximum.

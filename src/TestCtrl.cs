@@ -7,8 +7,8 @@ public class TestCtrl : MonoBehaviour {
     // Use this for initialization
     void Start() {
     	// Same ticks-based read as InfoMng; logs elapsed play time since first start.
-    	long unixtime = long.Parse(PlayerPrefs.GetString("PP_FIRST_DATE", "0"));
-    	DateTime startDate = new DateTime(unixtime);
+    	long ticks = long.Parse(PlayerPrefs.GetString("PP_FIRST_DATE", "0"));
+    	DateTime startDate = new DateTime(ticks);
         TimeSpan span = DateTime.Now - startDate;
         Debug.Log(span);
     }
