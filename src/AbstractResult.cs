@@ -16,14 +16,14 @@ public abstract class AbstractResult {
 		if (this.success) {
             string text = Uri.UnescapeDataString(www.text);
 			JsonReader o = new JsonReader(text);
-            error = o.GetInt("error", 0);
-            if (error == 0) {
+            error = o.GetInt("error", ServerErrorCode.None);
+            if (error == ServerErrorCode.None) {
                 this.OnParse(o);
             }
 		} else {
             Debug.LogWarning(www.url);
             Debug.LogWarning(errorMessage);
-            error = 10;
+            error = ServerErrorCode.System;
         }
 	}
 

@@ -32,14 +32,14 @@ public class InfoMng : BaseMng {
     void Start() {
         // PP_FIRST_DATE holds DateTime ticks written by TitleCtrl, not a Unix time; a missing key
         // gives "0", which yields year 1 and a huge play time.
-        long ticks = long.Parse(PlayerPrefs.GetString("PP_FIRST_DATE", "0"));
+        long ticks = long.Parse(PlayerPrefs.GetString(C.PP_FIRST_DATE, "0"));
         startDate = new DateTime(ticks);
 
-        MCombineTable mCombine = new MCombineTable(DB.Instance["db-m.db"]);
+        MCombineTable mCombine = new MCombineTable(DB.Instance[C.DB_MASTER]);
         // Passing null to Count gives the total used as the collection maximum.
         itemMax = mCombine.Count(null);
 
-        uDictionary = new UDictionaryTable(DB.Instance["db-u.db"]);
+        uDictionary = new UDictionaryTable(DB.Instance[C.DB_USER]);
 
         SetActive(false);
     }

@@ -12,7 +12,7 @@ public class LibraryDialog : Dialog {
     /// Show dialog
     /// </summary>
     public static LibraryDialog Show(int index, string title, string desc) {
-        GameObject dialogObj = UI.Instance.Create("Prefabs/LibraryDialog");
+        GameObject dialogObj = UI.Instance.Create(ResPath.LibraryDialog);
         LibraryDialog dialog = dialogObj.GetComponent<LibraryDialog>();
         dialog.Set(null, Localization.Localize("Close"), null, null);
         dialog.Init(index, title, desc);

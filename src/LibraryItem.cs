@@ -69,6 +69,6 @@ public class LibraryItem : MonoBehaviour {
         // The callback is called without a null check, so Set must run before the item can be
         // clicked.
         callback(this);
-        Sound.Instance.PlaySE("Sounds/se-btn", Vector3.zero);
+        Sound.Instance.PlaySE(ResPath.SE_BTN, Vector3.zero);
     }
 }

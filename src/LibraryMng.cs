@@ -21,14 +21,14 @@ public class LibraryMng : BaseMng
 	
 	void Start () {
 		// Mテーブル取得
-		mCombine = new MCombineTable(DB.Instance["db-m.db"]);
+		mCombine = new MCombineTable(DB.Instance[C.DB_MASTER]);
 		combineList = mCombine.Get();
 		// Rounds up so a partial last page counts, e.g. 13 entries give 3 pages; an empty list
 		// gives 0.
 		maxPage = Mathf.CeilToInt(combineList.Count/(float)MAX_ITEM);
 
 		// アイテム生成
-		var obj = Resources.Load("Prefabs/LibraryItem");
+		var obj = Resources.Load(ResPath.LibraryItem);
 		// Six slots are built once and reused for every page.
 		for (int i = 0; i < MAX_ITEM; i++) {
 			var go = Utils.Instantiate(obj, grid.transform);
@@ -68,7 +68,7 @@ public class LibraryMng : BaseMng
 
 	void Refresh () {
 		// Unlock state is reread on every refresh so newly unlocked entries show.
-		var uDic = new UDictionaryTable(DB.Instance["db-u.db"]);
+		var uDic = new UDictionaryTable(DB.Instance[C.DB_USER]);
 		var uTbl = uDic.Get();
 
 		var idx = pageIndex * MAX_ITEM;

@@ -38,6 +38,6 @@ public class ResearchBtn : MonoBehaviour {
         if (callback != null) {
             callback(reserchKey, nextLevel);
         }
-        Sound.Instance.PlaySE("Sounds/se-btn", Vector3.zero);
+        Sound.Instance.PlaySE(ResPath.SE_BTN, Vector3.zero);
     }
 }

@@ -35,14 +35,14 @@ public class ResearchMng : BaseMng {
     /// </summary>
     void Start() {
         // db.
-        uResearch = new UResearchTable(DB.Instance["db-u.db"]);
-        mResearch = new MResearchTable(DB.Instance["db-m.db"]);
+        uResearch = new UResearchTable(DB.Instance[C.DB_USER]);
+        mResearch = new MResearchTable(DB.Instance[C.DB_MASTER]);
 
         // data.
         GameModel model = Game.Instance.Model;
 
         // btn.
-        UnityEngine.Object prefab = Resources.Load("Prefabs/ResearchBtn");
+        UnityEngine.Object prefab = Resources.Load(ResPath.ResearchBtn);
         // One button per stored research row; btnMap.Add throws if two rows share a research type.
         foreach (UResearchTable.Value value in uResearch.Get()) {
             // Button.
@@ -128,15 +128,15 @@ public class ResearchMng : BaseMng {
             SocialMng socialMng = SocialMng.Instance;
             // Every threshold reached is reported again on each change, so earlier achievements
             // are re-sent; level 10 or above reports the max achievement.
-            if (minLevel >= 2)  socialMng.ReportProgress("SOCIAL_AC_SHOPLV2", 100d);
-            if (minLevel >= 3)  socialMng.ReportProgress("SOCIAL_AC_SHOPLV3", 100d);
-            if (minLevel >= 4)  socialMng.ReportProgress("SOCIAL_AC_SHOPLV4", 100d);
-            if (minLevel >= 5)  socialMng.ReportProgress("SOCIAL_AC_SHOPLV5", 100d);
-            if (minLevel >= 6)  socialMng.ReportProgress("SOCIAL_AC_SHOPLV6", 100d);
-            if (minLevel >= 7)  socialMng.ReportProgress("SOCIAL_AC_SHOPLV7", 100d);
-            if (minLevel >= 8)  socialMng.ReportProgress("SOCIAL_AC_SHOPLV8", 100d);
-            if (minLevel >= 9)  socialMng.ReportProgress("SOCIAL_AC_SHOPLV9", 100d);
-            if (minLevel >= 10) socialMng.ReportProgress("SOCIAL_AC_SHOPLVMAX", 100d);
+            if (minLevel >= 2)  socialMng.ReportProgress(C.SOCIAL_AC_SHOPLV2, 100d);
+            if (minLevel >= 3)  socialMng.ReportProgress(C.SOCIAL_AC_SHOPLV3, 100d);
+            if (minLevel >= 4)  socialMng.ReportProgress(C.SOCIAL_AC_SHOPLV4, 100d);
+            if (minLevel >= 5)  socialMng.ReportProgress(C.SOCIAL_AC_SHOPLV5, 100d);
+            if (minLevel >= 6)  socialMng.ReportProgress(C.SOCIAL_AC_SHOPLV6, 100d);
+            if (minLevel >= 7)  socialMng.ReportProgress(C.SOCIAL_AC_SHOPLV7, 100d);
+            if (minLevel >= 8)  socialMng.ReportProgress(C.SOCIAL_AC_SHOPLV8, 100d);
+            if (minLevel >= 9)  socialMng.ReportProgress(C.SOCIAL_AC_SHOPLV9, 100d);
+            if (minLevel >= 10) socialMng.ReportProgress(C.SOCIAL_AC_SHOPLVMAX, 100d);
 
             // True only when the shop level changed, which triggers the level-up effect.
             return true;    
@@ -217,7 +217,7 @@ public class ResearchMng : BaseMng {
             GameModel model = Game.Instance.Model;
             // The level is raised only if the debit succeeds, so points can change between the
             // check and the confirmation.
-            if (model.DebitCurrency("point", point)) {
+            if (model.DebitCurrency(C.UNIBILL_POINT, point)) {
                 this.uResearch.UpdateLevel(reserchType, nextLevel);
                 this.UpdateButton(mResearch, reserchType, nextLevel);
 

@@ -64,6 +64,6 @@ public class ShopBtn : MonoBehaviour {
         if (Callback != null) {
             Callback(this);
         }
-        Sound.Instance.PlaySE("Sounds/se-btn", Vector3.zero);
+        Sound.Instance.PlaySE(ResPath.SE_BTN, Vector3.zero);
     }
 }

@@ -27,7 +27,7 @@ public class ShopMng : BaseMng {
     /// Start this instance.
     /// </summary>
     void Start() {
-        UnityEngine.Object shopBtn = Resources.Load("Prefabs/ShopBtn");
+        UnityEngine.Object shopBtn = Resources.Load(ResPath.ShopBtn);
 
         // gem.
         foreach (PurchasableItem item in Unibiller.AllPurchasableItems) {
@@ -49,8 +49,8 @@ public class ShopMng : BaseMng {
         }
 
         // shop.
-        UClotehsTable uClotehsTable = new UClotehsTable(DB.Instance["db-u.db"]);
-        MShopTable mShopTable = new MShopTable(DB.Instance["db-m.db"]);
+        UClotehsTable uClotehsTable = new UClotehsTable(DB.Instance[C.DB_USER]);
+        MShopTable mShopTable = new MShopTable(DB.Instance[C.DB_MASTER]);
         foreach (MShopTable.Value item in mShopTable.Get().Values) {
             // Items the player already owns are left out of the shop list.
             if (uClotehsTable.IsExists(item.product_id)) {
@@ -116,7 +116,7 @@ public class ShopMng : BaseMng {
 
     #region EVENTS:
     private void OnClick(ShopBtn sender) {
-        UClotehsTable uClotehsTbl = new UClotehsTable(DB.Instance["db-u.db"]);
+        UClotehsTable uClotehsTbl = new UClotehsTable(DB.Instance[C.DB_USER]);
         switch (sender.Type) {
         case ShopBtn.ContentType.Real:
             UnibillMng.Instance.Purchase(sender.ID);
@@ -172,8 +172,8 @@ public class ShopMng : BaseMng {
             int price = (int)sender.opts["price"];
             // The debit is repeated on confirmation because points may have dropped while the
             // dialog was open.
-            if (Game.Instance.Model.DebitCurrency("point", price)) {
-                UClotehsTable uClotehsTbl = new UClotehsTable(DB.Instance["db-u.db"]);
+            if (Game.Instance.Model.DebitCurrency(C.UNIBILL_POINT, price)) {
+                UClotehsTable uClotehsTbl = new UClotehsTable(DB.Instance[C.DB_USER]);
                 uClotehsTbl.Add(itemType, id, consumable);
 
                 Dialog.Show(

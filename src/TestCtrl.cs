@@ -7,7 +7,7 @@ public class TestCtrl : MonoBehaviour {
     // Use this for initialization
     void Start() {
     	// Same ticks-based read as InfoMng; logs elapsed play time since first start.
-    	long ticks = long.Parse(PlayerPrefs.GetString("PP_FIRST_DATE", "0"));
+    	long ticks = long.Parse(PlayerPrefs.GetString(C.PP_FIRST_DATE, "0"));
     	DateTime startDate = new DateTime(ticks);
         TimeSpan span = DateTime.Now - startDate;
         Debug.Log(span);

@@ -21,10 +21,10 @@ public class TitleCtrl : GameBehaviour {
     /// </summary>
     void Start() {
         // The first start date is written once; if either key is missing both are reset.
-        if (!PlayerPrefs.HasKey("PP_FIRST_START") || !PlayerPrefs.HasKey("PP_FIRST_DATE")) {
-            PlayerPrefs.SetInt("PP_FIRST_START", FALSE); 
+        if (!PlayerPrefs.HasKey(C.PP_FIRST_START) || !PlayerPrefs.HasKey(C.PP_FIRST_DATE)) {
+            PlayerPrefs.SetInt(C.PP_FIRST_START, FALSE); 
             // Stored as DateTime ticks; InfoMng reads this back with new DateTime(ticks).
-            PlayerPrefs.SetString("PP_FIRST_DATE", DateTime.Now.Ticks.ToString());
+            PlayerPrefs.SetString(C.PP_FIRST_DATE, DateTime.Now.Ticks.ToString());
             PlayerPrefs.Save();
 
             Debug.Log("First login");
@@ -38,7 +38,7 @@ public class TitleCtrl : GameBehaviour {
     /// </summary>
     private void GameStart() {
         // The presence of PP_TUTORIAL alone decides whether the tutorial is skipped.
-        if (PlayerPrefs.HasKey("PP_TUTORIAL")) {
+        if (PlayerPrefs.HasKey(C.PP_TUTORIAL)) {
             Game.Instance.ChangeScene(SceneType.Home);
         } else {
             Game.Instance.ChangeScene(SceneType.Tutorial);
