@@ -46,8 +46,7 @@ public class MCombineTable : BaseTable
 
 		foreach (DataRow row in l)
 		{
-			MCombineTable.Value tmp = new MCombineTable.Value(row);
-			dest.Add(tmp);
+			dest.Add(new MCombineTable.Value(row));
 		}
 
 		return dest;

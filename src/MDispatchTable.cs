@@ -21,8 +21,7 @@ public class MDispatchTable : BaseTable
 		List<MDispatchTable.Value> dest = new List<MDispatchTable.Value>();
 		foreach (DataRow row in l)
 		{
-			MDispatchTable.Value tmp = new MDispatchTable.Value(row);
-			dest.Add(tmp);
+			dest.Add(new MDispatchTable.Value(row));
 		}
 		
 		return dest;
